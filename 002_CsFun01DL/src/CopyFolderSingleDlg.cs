@@ -1054,7 +1054,7 @@ namespace CsFun01DL
                     //
                     // 名称のﾁｪｯｸや属性チェックを行う場合はここに記述
                     //
-                    OrgFileName = OrgFile;
+                    OrgFileName = OrgFile.Replace('/', '\\');
                     // Flag makes sure each file is added at most once. A file that is both hidden
                     // and system is added if either of its flags allows it, and an ordinary file
                     // is always added.

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
+using CsFun01DL;
 
 namespace CramLinkCS
 {
@@ -2318,7 +2319,7 @@ namespace CramLinkCS
       string strFolder = m_CsFun01.GetRealPathName1st(FolderPathName);//Actionから
 
       string strSub = Environment.SystemDirectory;
-      int iSub = strSub.LastIndexOf('\\');
+      int iSub = Math.Max(strSub.LastIndexOf('\\'), 0);
 
       // The default folder tool is explorer.exe in the parent of the system directory, e.g.
       // C:\Windows\System32 gives C:\Windows\explorer.exe. A configured folder tool replaces it.

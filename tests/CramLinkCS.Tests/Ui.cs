@@ -1,0 +1,178 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CramLinkCS;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Drives the program's windows as a user would: modal windows are answered one step at a time
+/// while the action runs.
+/// </summary>
+static class Ui
+{
+    const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+    public static string Dir { get { return Application.StartupPath; } }
+
+    public static object Call(object Obj, string Name, params object[] Args)
+    {
+        MethodInfo Method = Obj.GetType().GetMethods(All).First(m => m.Name == Name && m.GetParameters().Length == Args.Length);
+        try
+        {
+            return Method.Invoke(Obj, Args);
+        }
+        catch (TargetInvocationException e)
+        {
+            throw e.InnerException;
+        }
+    }
+
+    public static T Get<T>(object Obj, string Name)
+    {
+        return (T)Obj.GetType().GetField(Name, All).GetValue(Obj);
+    }
+
+    public static void Set(object Obj, string Name, object Value)
+    {
+        Obj.GetType().GetField(Name, All).SetValue(Obj, Value);
+    }
+
+    public static T Control<T>(Control Parent, string Name) where T : Control
+    {
+        return (T)Parent.Controls.Find(Name, true).First();
+    }
+
+    /// <summary>Clicks from the message loop, so a window the click opens is answered too.</summary>
+    public static void Click(Control Target, string Name)
+    {
+        Button Bt = Control<Button>(Target, Name);
+        Target.BeginInvoke(new MethodInvoker(Bt.PerformClick));
+    }
+
+    public static bool Answer(Form Dlg, DialogResult Result)
+    {
+        Dlg.DialogResult = Result;
+        return true;
+    }
+
+    public static void Pump(int Ms)
+    {
+        DateTime End = DateTime.Now.AddMilliseconds(Ms);
+        while (DateTime.Now < End)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(10);
+        }
+    }
+
+    public static bool PumpUntil(Func<bool> Done, int Ms = 10000)
+    {
+        DateTime End = DateTime.Now.AddMilliseconds(Ms);
+        while (!Done() && DateTime.Now < End)
+        {
+            Application.DoEvents();
+            System.Threading.Thread.Sleep(10);
+        }
+        return Done();
+    }
+
+    /// <summary>
+    /// Runs Action; each modal window that comes up goes to the next step, which returns true when
+    /// it has dealt with it. Returns the captions of the windows dealt with. Fails when a step was
+    /// never reached.
+    /// </summary>
+    public static List<string> Run(Action Action, params Func<Form, bool>[] Steps)
+    {
+        List<string> Captions = new List<string>();
+        Queue<Func<Form, bool>> Queue = new Queue<Func<Form, bool>>(Steps);
+        Form Last = null;
+        int Wait = 0;
+        bool Busy = false;
+        Timer Tm = new Timer();
+        Tm.Interval = 100;
+        Tm.Tick += (s, e) =>
+        {
+            if (Busy || Queue.Count == 0) return;
+            Form Top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
+            if (Top == null || (Top == Last && Wait-- > 0)) return;
+            Busy = true;
+            try
+            {
+                if (Queue.Peek()(Top))
+                {
+                    Captions.Add(Top.Text);
+                    Queue.Dequeue();
+                    Last = Top;
+                    Wait = 3;
+                }
+            }
+            finally
+            {
+                Busy = false;
+            }
+        };
+        Tm.Start();
+        try
+        {
+            Action();
+        }
+        finally
+        {
+            Tm.Stop();
+            Tm.Dispose();
+        }
+        Assert.True(Queue.Count == 0, "windows answered: " + string.Join(", ", Captions));
+        return Captions;
+    }
+
+    /// <summary>Types the number the unregistered-use dialog shows, as its user does.</summary>
+    public static bool TypeShownNumber(Form Dlg)
+    {
+        if (!(Dlg is nobNonRegistDlg.NonRegistDlg)) return false;
+        string Shown = Control<Label>(Dlg, "lbMessage").Text;
+        Control<TextBox>(Dlg, "txNumber").Text = Shown.Substring(Shown.LastIndexOf(' ') + 1);
+        Control<Button>(Dlg, "btOk").PerformClick();
+        return true;
+    }
+
+    /// <summary>Starts the program past the unregistered-use dialog, with no settings file unless Keep.</summary>
+    public static Form1 Start(Action<Form1> BeforeShow = null, bool KeepCfg = false)
+    {
+        if (!KeepCfg) File.Delete(Path.Combine(Dir, "CramLinkCS.cfg"));
+        Form1 Fm = new Form1();
+        if (BeforeShow != null) BeforeShow(Fm);
+        Run(() =>
+        {
+            Fm.Show();
+            Assert.True(PumpUntil(() => Fm.IsDisposed || Get<bool>(Fm, "m_StartFlg")));
+        }, TypeShownNumber);
+        return Fm;
+    }
+
+    /// <summary>Closes the program, confirming the unsaved-list question when it comes.</summary>
+    public static void Stop(Form1 Fm)
+    {
+        if (Fm.IsDisposed) return;
+        Set(Fm, "m_ExitFlg", false);
+        Fm.Close();
+        Fm.Dispose();
+    }
+
+    /// <summary>A fresh folder for one test, with rooted backslash paths (MONO_IOMAP).</summary>
+    public static string NewTemp()
+    {
+        string Tmp = Path.Combine(Path.GetTempPath(), "cramtest", Guid.NewGuid().ToString("N").Substring(0, 8));
+        Directory.CreateDirectory(Tmp);
+        return Tmp;
+    }
+
+    public static string Win(string UnixPath)
+    {
+        return UnixPath.Replace('/', '\\');
+    }
+}
