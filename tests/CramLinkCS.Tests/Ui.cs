@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Windows.Forms;
 using CramLinkCS;
 using Xunit;
@@ -174,5 +175,93 @@ static class Ui
     public static string Win(string UnixPath)
     {
         return UnixPath.Replace('/', '\\');
+    }
+    /// <summary>Types a file name into a file dialog and presses Save or Open.</summary>
+    public static bool TypeFileName(Form Dlg, string FileName)
+    {
+        Dlg.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = FileName;
+        Button Bt = Dlg.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open");
+        Dlg.BeginInvoke(new MethodInvoker(Bt.PerformClick));
+        return true;
+    }
+
+    public static void Menu(Form1 Fm, string Name)
+    {
+        Get<ToolStripMenuItem>(Fm, Name).PerformClick();
+    }
+
+    public static void Drop(Control Target, params string[] Paths)
+    {
+        DataObject Data = new DataObject(DataFormats.FileDrop, Paths);
+        Call(Target, "OnDragDrop", new DragEventArgs(Data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+    }
+
+    /// <summary>
+    /// Writes a .cram list. Each entry is "flags|title|action|path", flags being "", "☆", "★" or
+    /// "☆★".
+    /// </summary>
+    public static string WriteCram(string Folder, string Title, params string[] Docs)
+    {
+        StringBuilder Xml = new StringBuilder("<?xml version=\"1.0\" encoding=\"utf-8\"?><リンクの箱詰><リスト管理>");
+        Xml.AppendFormat("<リストタイトル>{0}</リストタイトル><TopPos>120</TopPos><LeftPos>130</LeftPos>", Title);
+        Xml.Append("<WidthSize>300</WidthSize><HeightSize>400</HeightSize><SleepTime>0</SleepTime></リスト管理><ドキュメント管理>");
+        foreach (string Doc in Docs)
+        {
+            string[] Part = Doc.Split('|');
+            Xml.AppendFormat("<ドキュメント属性><DocPathName>{0}</DocPathName><DocName></DocName><TitleName>{1}</TitleName>", Part[3], Part[1]);
+            Xml.AppendFormat("<ActionName>{0}</ActionName><FlgStart>{1}</FlgStart><FlgEnd>{2}</FlgEnd></ドキュメント属性>",
+                Part[2], Part[0].Contains("☆") ? "☆" : "-", Part[0].Contains("★") ? "★" : "-");
+        }
+        Xml.Append("</ドキュメント管理></リンクの箱詰>");
+        string FileName = Path.Combine(Folder, Title + ".cram");
+        File.WriteAllText(FileName, Xml.ToString());
+        return FileName;
+    }
+
+    /// <summary>Starts the program with a .cram path, as given on the command line.</summary>
+    public static Form1 StartWith(string CramPath, bool AutoStart = false)
+    {
+        return Start(Fm =>
+        {
+            Set(Fm, "m_CmdPathName", CramPath);
+            Set(Fm, "m_CmdAutoStart", AutoStart);
+        });
+    }
+
+    public static string HostTool { get { return Path.Combine(Dir, "HostTool.exe"); } }
+
+    /// <summary>Points the folder, web, "txt" and "myact" tools at the host-tool stand-in.</summary>
+    public static void UseHostTool(Form1 Fm)
+    {
+        structCFG Cfg = Get<structCFG>(Fm, "m_Cfgs");
+        Cfg.FolderTool.ToolPathName = HostTool;
+        Cfg.FolderTool.ToolPara = "\"%\"";
+        Cfg.WebTool.ToolPathName = HostTool;
+        Cfg.WebTool.ToolPara = "\"%\"";
+        structTool Txt = new structTool("");
+        Txt.Ext = "txt";
+        Txt.ToolPathName = HostTool;
+        Txt.ToolPara = "\"%\"";
+        structTool Usr = new structTool("myact");
+        Usr.ToolPathName = HostTool;
+        Usr.ToolPara = "-u \"%\"";
+        Cfg.InTools = new[] { Txt };
+        Cfg.UsrActTools = new[] { Usr };
+        Set(Fm, "m_Cfgs", Cfg);
+    }
+
+    /// <summary>A fresh log for the host-tool stand-in.</summary>
+    public static string NewLog()
+    {
+        string Log = Path.Combine(NewTemp(), "host.log");
+        Environment.SetEnvironmentVariable("HOSTTOOL_LOG", Log);
+        return Log;
+    }
+
+    /// <summary>The lines the host-tool stand-in logged, once Count of them are there.</summary>
+    public static string[] WaitLog(string Log, int Count)
+    {
+        PumpUntil(() => File.Exists(Log) && File.ReadAllLines(Log).Length >= Count);
+        return File.Exists(Log) ? File.ReadAllLines(Log) : new string[0];
     }
 }
