@@ -92,6 +92,7 @@ namespace CsFun01DL
             this.btAdd.Size = new System.Drawing.Size(75, 23);
             this.btAdd.TabIndex = 3;
             this.btAdd.Text = "追加";
+            this.btAdd.UseVisualStyleBackColor = true;
             this.btAdd.Click += new System.EventHandler(this.btAdd_Click);
             // 
             // btUpdate
@@ -101,6 +102,7 @@ namespace CsFun01DL
             this.btUpdate.Size = new System.Drawing.Size(75, 23);
             this.btUpdate.TabIndex = 4;
             this.btUpdate.Text = "変更";
+            this.btUpdate.UseVisualStyleBackColor = true;
             this.btUpdate.Click += new System.EventHandler(this.btUpdate_Click);
             // 
             // btDell
@@ -110,6 +112,7 @@ namespace CsFun01DL
             this.btDell.Size = new System.Drawing.Size(75, 23);
             this.btDell.TabIndex = 5;
             this.btDell.Text = "削除";
+            this.btDell.UseVisualStyleBackColor = true;
             this.btDell.Click += new System.EventHandler(this.btDell_Click);
             // 
             // btOk
@@ -119,6 +122,7 @@ namespace CsFun01DL
             this.btOk.Size = new System.Drawing.Size(75, 23);
             this.btOk.TabIndex = 6;
             this.btOk.Text = "OK";
+            this.btOk.UseVisualStyleBackColor = true;
             this.btOk.Click += new System.EventHandler(this.btOk_Click);
             // 
             // btCancel
@@ -128,11 +132,14 @@ namespace CsFun01DL
             this.btCancel.Size = new System.Drawing.Size(75, 23);
             this.btCancel.TabIndex = 7;
             this.btCancel.Text = "キャンセル";
+            this.btCancel.UseVisualStyleBackColor = true;
             this.btCancel.Click += new System.EventHandler(this.btCancel_Click);
             // 
             // FolderMacroDlg
             // 
             this.AcceptButton = this.btOk;
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btCancel;
             this.ClientSize = new System.Drawing.Size(484, 297);
             this.Controls.Add(this.lvMacro);

@@ -34,6 +34,9 @@ namespace nobNonRegistDlg
 
         public NonRegistDlg()
         {
+            SuspendLayout();
+            AutoScaleDimensions = new SizeF(6F, 12F);
+            AutoScaleMode = AutoScaleMode.Font;
             Text = "未登録での使用";
             ClientSize = new Size(360, 170);
             FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -47,15 +50,20 @@ namespace nobNonRegistDlg
             lbMessage.Size = new Size(336, 100);
             txNumber.Location = new Point(12, 130);
             txNumber.Size = new Size(120, 19);
-            btOk.Location = new Point(192, 128);
+            btOk.Location = new Point(182, 128);
+            btOk.Size = new Size(80, 23);
             btOk.Text = "OK";
+            btOk.UseVisualStyleBackColor = true;
             btOk.Click += new EventHandler(btOk_Click);
-            btCancel.Location = new Point(273, 128);
+            btCancel.Location = new Point(268, 128);
+            btCancel.Size = new Size(80, 23);
             btCancel.Text = "キャンセル";
+            btCancel.UseVisualStyleBackColor = true;
             btCancel.DialogResult = DialogResult.Cancel;
             Controls.AddRange(new Control[] { lbMessage, txNumber, btOk, btCancel });
             AcceptButton = btOk;
             CancelButton = btCancel;
+            ResumeLayout(false);
             Load += new EventHandler(NonRegistDlg_Load);
         }
 

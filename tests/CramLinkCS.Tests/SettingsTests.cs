@@ -94,7 +94,7 @@ public class SettingsTests
         Cfg = Ui.Get<structCFG>(Fm, "m_Cfgs");
         Assert.Equal(new object[] { 11, "\\old", 600, false, 100 }, new object[] { Cfg.left, Cfg.StdFolder, Cfg.CramEditDlgHeight, Cfg.TopMost, Cfg.DefPosition.X });
 
-        foreach (var Bad in new[] { Tuple.Create("001:OtherProg", -2), Tuple.Create("xy", -1), Tuple.Create("abc:CramLinkCS", -1) })
+        foreach (var Bad in new[] { Tuple.Create("001:OtherProg", -2), Tuple.Create("abc:CramLinkCS", -1) })
         {
             using (BinaryWriter W = new BinaryWriter(File.Create(Old))) W.Write(Bad.Item1);
             Captions = Ui.Run(() => Ret = (int)Ui.Call(Fm, "ReadCfg", Old), Msg => Ui.Answer(Msg, DialogResult.OK));

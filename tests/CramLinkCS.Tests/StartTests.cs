@@ -32,4 +32,15 @@ public class StartTests
         Assert.Equal("指定項目", Ui.Control<Button>(Fm, "btLinkNumN").Text);
         Ui.Stop(Fm);
     }
+
+    [Fact]
+    public void CancelOfTheUnregisteredDialogClosesTheProgram()
+    {
+        Form1 Fm = new Form1();
+        Ui.Run(() =>
+        {
+            Fm.Show();
+            Assert.True(Ui.PumpUntil(() => Fm.IsDisposed));
+        }, d => { Ui.Click(d, "btCancel"); return true; });
+    }
 }
