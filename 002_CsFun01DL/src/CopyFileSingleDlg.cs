@@ -233,10 +233,9 @@ namespace CsFun01DL
                             }
                             if (m_FlgCopyEnd == true)
                             {
-                                // The dialog closes only once every byte is counted or after a
-                                // cancel. On a read error the count stops short and the progress
-                                // task keeps running.
-                                if (m_NowSendFileSize == m_SorFileSize || m_FlgCancel == true)
+                                // The dialog closes once every byte is counted, after a cancel or
+                                // after an error, where the count stops short.
+                                if (m_NowSendFileSize == m_SorFileSize || m_FlgCancel == true || m_RetCodeDlg.RetStatus != 0)
                                 {
                                     ClearTimerTask(1);
                                     SetTimerTask(0, 1);
@@ -326,8 +325,8 @@ namespace CsFun01DL
             long RemindByteSize;
             string TempFilePath = "";
 
-            // A missing source (-1) skips the copy block, leaves RetStatus at 0 and goes on to the
-            // rename step, where the temp path is still empty.
+            // A missing source (-1) skips the copy block and is reported as an access error, so the
+            // old target is left alone.
             if (m_SorFileSize >= 0)
             {
                 try
@@ -380,6 +379,11 @@ namespace CsFun01DL
                     Rtn.ErMsg += "ファイルアクセスエラー\r\n";
                 }
             }
+            else
+            {
+                Rtn.RetStatus = -11;
+                Rtn.ErMsg += "ファイルアクセスエラー\r\n";
+            }
 
             // Streams are closed before the move, because the temp file cannot be renamed while it
             // is still open.
@@ -399,13 +403,14 @@ namespace CsFun01DL
                     try
                     {
                         // ReadOnly or other attributes on the old target would block the delete,
-                        // so they are reset first.
-                        if (System.IO.File.Exists(m_DisFilePath))
+                        // so they are reset first. Once the temp file has been moved, a retry
+                        // keeps the target and only sets the dates and attributes again.
+                        if (System.IO.File.Exists(m_DisFilePath) && System.IO.File.Exists(TempFilePath))
                         {   // もし、リネームファイルが存在していたら、削除する
                             System.IO.File.SetAttributes(m_DisFilePath, System.IO.FileAttributes.Normal);
                             System.IO.File.Delete(m_DisFilePath);
                         }
-                        System.IO.File.Move(TempFilePath, m_DisFilePath);
+                        if (System.IO.File.Exists(TempFilePath)) System.IO.File.Move(TempFilePath, m_DisFilePath);
 
                         // Dates and attributes are copied after the move, so they land on the
                         // final name. Attributes go last so a ReadOnly source does not block the
@@ -446,8 +451,8 @@ namespace CsFun01DL
                 } while (FlgCnt == true);
             }
 
-            // Only a cancel deletes the partial temp file. On a read error (-11) it stays on disk.
-            if (Rtn.RetStatus == 9999 && System.IO.File.Exists(TempFilePath)){       // キャンセル時はテンポラリファイルを削除する
+            // A cancel or a read/write error (-11) deletes the partial temp file.
+            if ((Rtn.RetStatus == 9999 || Rtn.RetStatus == -11) && System.IO.File.Exists(TempFilePath)){       // キャンセル時はテンポラリファイルを削除する
                 System.IO.File.Delete(TempFilePath);
             }
             return Rtn;

@@ -754,6 +754,13 @@ namespace CsFun01DL
             m_NowPnt = SorMyFolderList.Count;
             laInspectSor.Text = laInspectSor.Text.Insert(0, "○ ");
 
+            // An empty list means the root could not be resolved or read, so nothing is copied.
+            if (SorMyFolderList.Count == 0)
+            {
+                RetMsgLocal.ErMsg += string.Format("転送元・フォルダにアクセスできません。\r\n... {0}\r\n", m_RealSorFolderPath);
+                RetMsgLocal.RetStatus = 1;
+            }
+
             SetTimerTask(2, 0);
             laFileSend.Focus();
 
@@ -877,8 +884,9 @@ namespace CsFun01DL
             m_NowPnt = SorMyFolderList.Count;
             laInspectSor.Text = laInspectSor.Text.Insert(0, "○ ");
 
-            // An empty list means the root could not be resolved or does not exist. Folder
-            // creation is skipped and no ○/× mark is added to laMakingDis.
+            // An empty list means the root could not be resolved, does not exist or could not be
+            // read. Folder creation is skipped, no ○/× mark is added to laMakingDis and the copy is
+            // refused.
             if (SorMyFolderList.Count > 0)
             {
                 //
@@ -896,6 +904,11 @@ namespace CsFun01DL
                 {
                     laMakingDis.Text = laMakingDis.Text.Insert(0, "× ");
                 }
+            }
+            else
+            {
+                RetMsgLocal.ErMsg += string.Format("転送元・フォルダにアクセスできません。\r\n... {0}\r\n", m_RealSorFolderPath);
+                RetMsgLocal.RetStatus = 1;
             }
 
             if (RetMsgLocal.RetStatus == 0)
@@ -1155,7 +1168,17 @@ namespace CsFun01DL
                         if (TestFolderPath.Length == 2 && TestFolderPath.Substring(1, 1) == ":")
                             TestFolderPath = TestFolderPath + "\\";
 
-                        SubFolder = Directory.GetDirectories(TestFolderPath);
+                        // A folder that cannot be read empties the list, so the copy is refused
+                        // as a whole.
+                        try
+                        {
+                            SubFolder = Directory.GetDirectories(TestFolderPath);
+                        }
+                        catch (Exception)
+                        {
+                            ListLocal.Clear();
+                            break;
+                        }
 
                         foreach (string org_subFolder in SubFolder)
                         {

@@ -372,14 +372,21 @@ namespace CsFun01DL
         {
             usrRetMsg RetMsg = new usrRetMsg("MakeFolder2nd");
             // The path is resolved through macros first. An unmatched macro resolves to "", which
-            // must not reach CreateDirectory.
+            // CreateDirectory refuses; that and any other refusal are reported as a failure.
             string RealPath = (string)GetRealPathName2nd(FolderPath).RetObject;
             if ( !Directory.Exists(RealPath) )
             {
-                DirectoryInfo DirInfo = Directory.CreateDirectory(RealPath);
+                DirectoryInfo DirInfo = null;
+                try
+                {
+                    DirInfo = Directory.CreateDirectory(RealPath);
+                }
+                catch (Exception)
+                {
+                }
                 // CreateDirectory returns an existing folder without error, so a second call for
                 // the same path is harmless.
-                if ( !DirInfo.Exists )
+                if ( DirInfo == null || !DirInfo.Exists )
                 {
                     RetMsg.ErMsg = string.Format("フォルダ作成に失敗しました。\r\n... {0}\r\n", RealPath);
                     RetMsg.RetStatus = 1;
@@ -1905,6 +1912,7 @@ namespace CsFun01DL
             // This is counted in the same way as the non-dialog path, so GetCopyCounter covers
             // both routes.
             if (RetMsg.RetStatus == 0) m_CopyOkCounter++;
+            CopyDlg.Dispose();
             // Processes pending window messages after the modal dialog closes, before the next
             // copy starts.
             Application.DoEvents();
@@ -2297,7 +2305,19 @@ namespace CsFun01DL
                     if (iFld == 0) SerchPath = FolderList[iFld];
                     // "C:" alone would list the drive's current folder. Adding "\" lists its root.
                     if (SerchPath.Length == 2 && SerchPath.Substring(1, 1) == ":") SerchPath += "\\"; //ドライブのみ
-                    string[] SubDirs = Directory.GetDirectories(SerchPath);
+                    string[] SubDirs;
+                    // A subfolder that cannot be read is reported and left out of the list.
+                    try
+                    {
+                        SubDirs = Directory.GetDirectories(SerchPath);
+                    }
+                    catch (Exception)
+                    {
+                        RetMsg.ErMsg += string.Format("フォルダにアクセスできません。\r\n... {0}\r\n", SerchPath);
+                        RetMsg.RetStatus = 1;
+                        FolderList.RemoveAt(iFld--);
+                        continue;
+                    }
                     foreach (string SubDir in SubDirs)
                     {
                         // StartLen + 1 skips the separator, so "C:\a\b" under start "C:\a" gives
@@ -2912,6 +2932,7 @@ namespace CsFun01DL
                         usrRetMsg URetMsg = GetFolderStruct2nd(SorDocPath);
                         List<string> FolderPath = new List<string>();
                         if (URetMsg.RetObject != null) FolderPath = (List<string>)URetMsg.RetObject;
+                        ErrDoc += URetMsg.ErMsg;
                         // Entry 0 is the absolute start folder, and later entries are relative
                         // names appended to it.
                         string SorFolder = FolderPath[0];

@@ -443,6 +443,7 @@ namespace CsFun01DL
                         tProc.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
                     }
                     tProc.Start();
+                    tProc.Dispose();
                 }
                 catch (Exception)
                 {

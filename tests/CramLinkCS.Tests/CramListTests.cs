@@ -78,6 +78,9 @@ public class CramListTests
         Assert.Equal(6, Ui.Get<CFileDocList>(Fm, "m_DocList").Count);
         File.WriteAllText(Path.Combine(m_Tmp, "bad.cram"), Text.Replace("<TopPos>", "<TopPos>x"));
         Assert.Equal(-1, (int)Ui.Call(Fm, "ReadCramLink", Path.Combine(m_Tmp, "bad.cram")));
+        // a file that fails part way leaves the open list as it was
+        Assert.Equal(6, Ui.Get<CFileDocList>(Fm, "m_DocList").Count);
+        Assert.Equal(Copy, Ui.Get<string>(Fm, "m_DocListPathName"));
         Ui.Stop(Fm);
     }
 

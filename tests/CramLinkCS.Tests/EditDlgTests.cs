@@ -69,11 +69,13 @@ public class EditDlgTests
             ListView Lv = Ui.Control<ListView>(Dlg, "lvDocList");
             Lv.Items[2].Selected = true;
             Ui.Control<Button>(Dlg, "btUpFill").PerformClick();     // C A B D
+            Assert.Equal(new[] { 0 }, Lv.SelectedIndices.Cast<int>());
             Lv.Items[0].Selected = true;
             Ui.Control<Button>(Dlg, "btDown").PerformClick();       // A C B D
             Lv.SelectedItems.Cast<ListViewItem>().ToList().ForEach(i => i.Selected = false);
             Lv.Items[0].Selected = true;
             Ui.Control<Button>(Dlg, "btDownFill").PerformClick();   // C B D A
+            Assert.Equal(new[] { 3 }, Lv.SelectedIndices.Cast<int>());
             Lv.SelectedItems.Cast<ListViewItem>().ToList().ForEach(i => i.Selected = false);
             Lv.Items[3].Selected = true;
             Ui.Control<Button>(Dlg, "btUp").PerformClick();         // C B A D

@@ -166,6 +166,7 @@ public class LibraryTests
         Fun.MacroListUpdate(Macro(":T:", Ui.Win(m_Tmp)));
         Assert.Equal(0, Fun.MakeFolder2nd(":T:\\made\\sub").RetStatus);
         Assert.True(Directory.Exists(Path.Combine(m_Tmp, "made", "sub")));
+        Assert.Equal(1, Fun.MakeFolder2nd(":None:\\x").RetStatus);
 
         string FileA = MakeFile("made\\a.txt");
         MakeFile("made\\b.log");
@@ -309,6 +310,15 @@ public class LibraryTests
         Assert.Equal(0, Ret.RetStatus);
         Assert.Equal(300000, new FileInfo(Path.Combine(m_Tmp, "dst", "big.bin")).Length);
         Assert.Equal(1, Fun.GetCopyCounter());
+
+        // a source gone when the dialog opens is an error that closes it and keeps the old target
+        CopyFileSingleDlg Copy = new CopyFileSingleDlg();
+        Copy.CsFun01 = Fun;
+        Copy.SorFilePath = W("src\\gone.bin");
+        Copy.DisFilePath = W("dst\\big.bin");
+        Ui.Run(() => Copy.ShowDialog(), Dlg => Dlg is CopyFileSingleDlg);
+        Assert.NotEqual(0, Copy.RetCodeDlg.RetStatus);
+        Assert.Equal(300000, new FileInfo(Path.Combine(m_Tmp, "dst", "big.bin")).Length);
     }
 
     [Fact]
@@ -338,6 +348,15 @@ public class LibraryTests
         usrRetMsg Ret = Fun.CopyFolderSingle(W("src"), W("src\\sub"), true, 0);
         Assert.NotEqual(0, Ret.RetStatus);
         Assert.NotEqual("", Ret.ErMsg);
+
+        // a source removed after the dialog checked it is refused
+        Ui.Run(() => Ret = Fun.CopyFolderSingle(W("src"), W("dst"), true, 0), Dlg =>
+        {
+            if (Ui.Control<TextBox>(Dlg, "txSorFolder").Text.Length == 0) return false;
+            Directory.Delete(Path.Combine(m_Tmp, "src"), true);
+            return true;
+        });
+        Assert.Contains("転送元・フォルダにアクセスできません", Ret.ErMsg);
     }
 
     [Fact]

@@ -19,6 +19,7 @@ public class LinkTests
         File.WriteAllText(Path.Combine(m_Tmp, "a.txt"), "a");
         File.WriteAllText(Path.Combine(m_Tmp, "b.txt"), "b");
         Directory.CreateDirectory(Path.Combine(m_Tmp, "dir"));
+        File.WriteAllText(Path.Combine(m_Tmp, "dir", "k.c"), "k");
         m_Txt = Ui.Win(Path.Combine(m_Tmp, "a.txt"));
         m_Folder = Ui.Win(Path.Combine(m_Tmp, "dir"));
     }
@@ -34,7 +35,7 @@ public class LinkTests
     public void ClickRunsOpenFolderWebUserActionClipAndBrokenLinks()
     {
         Form1 Fm = StartList(false, "|T|open|" + m_Txt, "|F|open|" + m_Folder, "|W|web|http://example.invalid/",
-            "|U|myact|" + m_Txt, "|C|clipon|copied text", "|X|clipclear|", "|L|open|\\tmp\\gone.txt");
+            "|U|myact|" + m_Txt, "|C|clipon|copied text", "|X|clipclear|", "|L|open|\\tmp\\gone.txt", "|K|open|" + m_Folder + "\\k.c");
         Ui.Control<Button>(Fm, "btLinkNum0").PerformClick();
         Ui.WaitLog(m_Log, 1);
         Ui.Control<Button>(Fm, "btLinkNum1").PerformClick();
@@ -58,6 +59,13 @@ public class LinkTests
         Assert.False((bool)Ui.Call(Fm, "ProcButton2nd", 6));
         Ui.Pump(1500);
         Assert.Equal(4, File.ReadAllLines(m_Log).Length);
+
+        // a one-letter extension reaches its tool
+        structCFG Cfg = Ui.Get<structCFG>(Fm, "m_Cfgs");
+        Cfg.InTools[0].Ext = "c";
+        Ui.Set(Fm, "m_Cfgs", Cfg);
+        Assert.True((bool)Ui.Call(Fm, "ProcButton2nd", 7));
+        Assert.Equal("[" + m_Folder + "\\k.c]", Ui.WaitLog(m_Log, 5)[4]);
         Ui.Stop(Fm);
     }
 

@@ -51,8 +51,11 @@ public class SettingsTests
         Assert.Equal(Ui.Win(m_Tmp), Ui.Get<structCFG>(Fm, "m_Cfgs").StdFolder);
         Assert.Equal("TXT", Ui.Get<structCFG>(Fm, "m_Cfgs").InTools[0].Ext);
 
+        Fm.Left = 300;
+        Fm.Top = 200;
         Ui.Stop(Fm);
         Fm = Ui.Start(null, true);
+        Assert.Equal(new[] { 300, 200 }, new[] { Fm.Left, Fm.Top });
         Cfg = Ui.Get<structCFG>(Fm, "m_Cfgs");
         Assert.Equal(new object[] { Ui.Win(m_Tmp), true, 40, Ui.HostTool, "\"%\"", "-u %" },
             new object[] { Cfg.StdFolder, Cfg.FlgMiniHeight, Cfg.DefPosition.X, Cfg.FolderTool.ToolPathName, Cfg.WebTool.ToolPara, Cfg.UsrActTools[0].ToolPara });

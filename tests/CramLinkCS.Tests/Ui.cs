@@ -85,11 +85,13 @@ static class Ui
     /// <summary>
     /// Runs Action; each modal window that comes up goes to the next step, which returns true when
     /// it has dealt with it. Returns the captions of the windows dealt with. Fails when a step was
-    /// never reached.
+    /// never reached, or when another window came up after the last step (it is cancelled).
     /// </summary>
     public static List<string> Run(Action Action, params Func<Form, bool>[] Steps)
     {
         List<string> Captions = new List<string>();
+        List<string> Strays = new List<string>();
+        HashSet<Form> Seen = new HashSet<Form>();
         Queue<Func<Form, bool>> Queue = new Queue<Func<Form, bool>>(Steps);
         Form Last = null;
         int Wait = 0;
@@ -98,15 +100,21 @@ static class Ui
         Tm.Interval = 100;
         Tm.Tick += (s, e) =>
         {
-            if (Busy || Queue.Count == 0) return;
+            if (Busy) return;
             Form Top = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
-            if (Top == null || (Top == Last && Wait-- > 0)) return;
+            if (Queue.Count == 0 && Top != null && !Seen.Contains(Top))
+            {
+                Strays.Add(Top.Text);
+                Top.DialogResult = DialogResult.Cancel;
+            }
+            if (Queue.Count == 0 || Top == null || (Top == Last && Wait-- > 0)) return;
             Busy = true;
             try
             {
                 if (Queue.Peek()(Top))
                 {
                     Captions.Add(Top.Text);
+                    Seen.Add(Top);
                     Queue.Dequeue();
                     Last = Top;
                     Wait = 3;
@@ -128,6 +136,7 @@ static class Ui
             Tm.Dispose();
         }
         Assert.True(Queue.Count == 0, "windows answered: " + string.Join(", ", Captions));
+        Assert.True(Strays.Count == 0, "windows not expected: " + string.Join(", ", Strays));
         return Captions;
     }
 

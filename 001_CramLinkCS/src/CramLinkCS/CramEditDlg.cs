@@ -555,7 +555,7 @@ namespace CramLinkCS {
                 if (txTitle.Text.Length == 0) {
                     structSPLITPATH SPath = new structSPLITPATH(FileList[0]);
                     m_pfm.SptSplitPath(ref SPath);
-                    txTitle.Text = SPath.FileShi + "." + SPath.Ext;
+                    txTitle.Text = (SPath.Ext.Length > 0) ? SPath.FileShi + "." + SPath.Ext : SPath.FileShi;
                 }
             }
             m_FlgKakuninSub = true;
@@ -596,6 +596,7 @@ namespace CramLinkCS {
                 int no = lvDocList.SelectedIndices[0];
                 lvDocList.Items.RemoveAt(no);
                 lvDocList.Focus();
+                m_FlgKakuninMain = true;
 
                 int TMax = lvDocList.Items.Count;
                 if (TMax > 0) {
@@ -866,7 +867,7 @@ namespace CramLinkCS {
                         ListViewItem item1 = lvDocList.Items[no];
                         lvDocList.Items.RemoveAt(no);
                         lvDocList.Items.Insert(0, item1);
-                        lvDocList.Items[no].Selected = true;
+                        lvDocList.Items[0].Selected = true;
                         m_FlgKakuninMain = true;
                     }
                     lvDocList.Focus();
@@ -886,7 +887,7 @@ namespace CramLinkCS {
                         ListViewItem item1 = lvDocList.Items[no];
                         lvDocList.Items.RemoveAt(no);
                         lvDocList.Items.Add(item1);
-                        lvDocList.Items[no].Selected = true;
+                        lvDocList.Items[TMax - 1].Selected = true;
                         m_FlgKakuninMain = true;
                     }
                     lvDocList.Focus();

@@ -229,18 +229,6 @@ namespace CramLinkCS
       this.Width = this.MinimumSize.Width;
       this.Height = this.MinimumSize.Height;
 
-      //環境変数CfgsをDefault値で合わせる//2024/10/15
-      ProcInitLoad();
-
-      //TopMostの初期状態に合わせる 2024/10/20
-      TopMost = m_Cfgs.TopMost;
-
-      //ミニマムサイズ指定がある場合 2024/10/20
-      if (m_Cfgs.FlgMiniHeight == true)
-      {
-        this.Height = this.MinimumSize.Height;
-      }
-
       //Screenオブジェクトに各スクリーンの情報を配列で格納 2024/10/16
       Screen[] scrs = Screen.AllScreens;
       m_ScreenSize.Width = 0;
@@ -275,6 +263,18 @@ namespace CramLinkCS
             m_ScreenSize.Width += scrs[i].WorkingArea.Width;
           }
         }
+      }
+
+      //環境変数CfgsをDefault値で合わせる//2024/10/15
+      ProcInitLoad();
+
+      //TopMostの初期状態に合わせる 2024/10/20
+      TopMost = m_Cfgs.TopMost;
+
+      //ミニマムサイズ指定がある場合 2024/10/20
+      if (m_Cfgs.FlgMiniHeight == true)
+      {
+        this.Height = this.MinimumSize.Height;
       }
 
       //コマンドラインからの起動※/でスラッシュを指定
@@ -1161,6 +1161,12 @@ namespace CramLinkCS
       CFileDoc DocSub = new CFileDoc();
       System.Xml.XmlTextReader xrCram = null;
 
+      // A file that is not read to its end leaves the current list, its name and settings as they were.
+      CFileDocList DocListOld = m_DocList;
+      string strDocListNameOld = m_DocListName;
+      string strDocListPathNameOld = m_DocListPathName;
+      structCFG CfgsOld = m_Cfgs;
+
       try
       {
         xrCram = new System.Xml.XmlTextReader(PathName);
@@ -1179,13 +1185,13 @@ namespace CramLinkCS
           }
         }
 
-        // The current list is cleared only after the root element has been found. A file with the
-        // wrong root leaves the loaded links untouched. A failure after this point leaves a partly
-        // filled list.
+        // The current list is replaced only after the root element has been found. A file with the
+        // wrong root leaves the loaded links untouched. A failure after this point puts the old list
+        // back.
         if (bFlg == true)
         {
           //毎回初期処理
-          m_DocList.Clear();
+          m_DocList = new CFileDocList();
 
           while (xrCram.Read())
           {
@@ -1290,6 +1296,14 @@ namespace CramLinkCS
       if (xrCram != null)
       {
         xrCram.Close();
+      }
+
+      if (iRet != 0)
+      {
+        m_DocList = DocListOld;
+        m_DocListName = strDocListNameOld;
+        m_DocListPathName = strDocListPathNameOld;
+        m_Cfgs = CfgsOld;
       }
 
       return iRet;
@@ -1576,10 +1590,10 @@ namespace CramLinkCS
         int iSub = strDocPath.LastIndexOf('.');
         if (iSub >= 0)
         {
-          // The dot must have at least two characters after it, or the file is not run. "a.cs"
-          // passes (dot at 1, length 4). "a.c" and a trailing dot do not, and return false without
-          // a sound.
-          if (iSub < strDocPath.Length - 2)
+          // The dot must have at least one character after it, or the file is not run. "a.c"
+          // passes (dot at 1, length 3). A trailing dot does not, and returns false without a
+          // sound.
+          if (iSub < strDocPath.Length - 1)
           {
             strExt = strDocPath.Substring(iSub + 1);
             bFlgRun = true;
@@ -1696,8 +1710,7 @@ namespace CramLinkCS
     {
       bool bRet = true;
 
-      // The clip action always reports success. A clipboard failure plays the same sound as
-      // success.
+      // A clipboard failure plays the error sound and reports false.
       try
       {
         Clipboard.SetText(DocPathName);
@@ -1705,7 +1718,8 @@ namespace CramLinkCS
       }
       catch (Exception)
       {
-        PlaySoundWav("Ok");
+        PlaySoundWav("Dame");
+        bRet = false;
       }
 
       return bRet;
