@@ -36,7 +36,7 @@ namespace CsFun01DL
             this.stLabel2 = new System.Windows.Forms.ToolStripStatusLabel();
             this.stLabel3 = new System.Windows.Forms.ToolStripStatusLabel();
             this.pbDoing = new System.Windows.Forms.ProgressBar();
-            this.btCansel = new System.Windows.Forms.Button();
+            this.btCancel = new System.Windows.Forms.Button();
             this.timer1 = new System.Windows.Forms.Timer(this.components);
             this.statusStrip1.SuspendLayout();
             this.SuspendLayout();
@@ -133,16 +133,16 @@ namespace CsFun01DL
             this.pbDoing.Size = new System.Drawing.Size(380, 10);
             this.pbDoing.TabIndex = 7;
             // 
-            // btCansel
+            // btCancel
             // 
-            this.btCansel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.btCansel.Location = new System.Drawing.Point(285, 59);
-            this.btCansel.Name = "btCansel";
-            this.btCansel.Size = new System.Drawing.Size(107, 23);
-            this.btCansel.TabIndex = 8;
-            this.btCansel.Text = "途中キャンセル";
-            this.btCansel.UseVisualStyleBackColor = true;
-            this.btCansel.Click += new System.EventHandler(this.btCansel_Click);
+            this.btCancel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+            this.btCancel.Location = new System.Drawing.Point(285, 59);
+            this.btCancel.Name = "btCancel";
+            this.btCancel.Size = new System.Drawing.Size(107, 23);
+            this.btCancel.TabIndex = 8;
+            this.btCancel.Text = "途中キャンセル";
+            this.btCancel.UseVisualStyleBackColor = true;
+            this.btCancel.Click += new System.EventHandler(this.btCancel_Click);
             // 
             // timer1
             // 
@@ -153,7 +153,7 @@ namespace CsFun01DL
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(404, 127);
-            this.Controls.Add(this.btCansel);
+            this.Controls.Add(this.btCancel);
             this.Controls.Add(this.pbDoing);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.Label3);
@@ -181,7 +181,7 @@ namespace CsFun01DL
         private System.Windows.Forms.Label Label3;
         private System.Windows.Forms.StatusStrip statusStrip1;
         private System.Windows.Forms.ProgressBar pbDoing;
-        private System.Windows.Forms.Button btCansel;
+        private System.Windows.Forms.Button btCancel;
         private System.Windows.Forms.ToolStripStatusLabel stLabel1;
         private System.Windows.Forms.ToolStripStatusLabel stLabel2;
         private System.Windows.Forms.ToolStripStatusLabel stLabel3;

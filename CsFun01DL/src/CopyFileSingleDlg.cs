@@ -322,7 +322,7 @@ namespace CsFun01DL
             BinaryWriter bwDis = null;
             byte[] ByteSor;
             int ReadByteSize;
-            long RemindByteSize;
+            long RemainByteSize;
             string TempFilePath = "";
 
             // A missing source (-1) skips the copy block and is reported as an access error, so the
@@ -338,10 +338,10 @@ namespace CsFun01DL
                     TempFilePath = GetTempFilePath(m_DisFilePath);
                     fsDis = new System.IO.FileStream(TempFilePath, FileMode.Create);
                     bwDis = new BinaryWriter(fsDis);
-                    RemindByteSize = m_SorFileSize;
+                    RemainByteSize = m_SorFileSize;
                     ByteSor = new byte[m_BufferSize];
 
-                    while (RemindByteSize > 0)
+                    while (RemainByteSize > 0)
                     {
                         // Cancel is seen only between chunks, after DoEvents has let the Cancel
                         // click run.
@@ -354,16 +354,16 @@ namespace CsFun01DL
 
                         // The final chunk is cut to the remaining size, so exactly m_SorFileSize
                         // bytes are requested in total.
-                        if (RemindByteSize >= ByteSor.LongLength)
+                        if (RemainByteSize >= ByteSor.LongLength)
                         {
                             ReadByteSize = ByteSor.Length;
                         }
                         else {
-                            ReadByteSize = (int)RemindByteSize;
+                            ReadByteSize = (int)RemainByteSize;
                         }
                         ByteSor = brSor.ReadBytes(ReadByteSize);
                         bwDis.Write(ByteSor);
-                        RemindByteSize -= (long)ReadByteSize;
+                        RemainByteSize -= (long)ReadByteSize;
                         // This counter drives the progress task and its close check; it is never
                         // reset, so each dialog instance copies once.
                         m_NowSendFileSize += ReadByteSize;
@@ -478,7 +478,7 @@ namespace CsFun01DL
             return TempPath;
         }
 
-        private void btCansel_Click(object sender, EventArgs e)
+        private void btCancel_Click(object sender, EventArgs e)
         {
             m_FlgCancel = true;
         }

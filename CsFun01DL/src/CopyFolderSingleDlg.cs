@@ -987,7 +987,7 @@ namespace CsFun01DL
             List<string> SorFileList, string DisFolder, int Mode
         )
         {
-            var RetClass = new usrRetMsg("FileListCopy");
+            var RetMsgLocal = new usrRetMsg("FileListCopy");
             usrRetMsg RetCode;
 
             // m_SendCount and m_SendPnt are fields rather than locals so that task 2 can read the
@@ -1009,23 +1009,23 @@ namespace CsFun01DL
                 if (Fi.Length >= m_UseDlgFileSize)
                 {
                     RetCode = m_CsFun01.CopyFileSingle(SorFileList[m_SendPnt], DisFolder, "", Mode);
-                    RetClass = m_CsFun01.UpdateRetMsg(RetClass, RetCode);
+                    RetMsgLocal = m_CsFun01.UpdateRetMsg(RetMsgLocal, RetCode);
                     if (RetCode.RetStatus == 9999) break;
                 }
                 else
                 {
                     RetCode = m_CsFun01.CopyFileNondlg(SorFileList[m_SendPnt], DisFolder, "", Mode);
-                    RetClass = m_CsFun01.UpdateRetMsg(RetClass, RetCode);
+                    RetMsgLocal = m_CsFun01.UpdateRetMsg(RetMsgLocal, RetCode);
                     if (RetCode.RetStatus == 9999) break;
                 }
             }
 
             // A file error that left the status at 0 is raised to 1, so the callers see that a
             // failure happened.
-            if (RetClass.ErMsg.Length > 0 && RetClass.RetStatus == 0)
-                RetClass.RetStatus = 1;
+            if (RetMsgLocal.ErMsg.Length > 0 && RetMsgLocal.RetStatus == 0)
+                RetMsgLocal.RetStatus = 1;
 
-            return RetClass;
+            return RetMsgLocal;
         }
 
 

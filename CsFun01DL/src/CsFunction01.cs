@@ -30,7 +30,7 @@ namespace CsFun01DL
         private int m_CopyOkCounter = 0;
         private bool m_FlgSendSystemFile = false;
         private bool m_FlgSendHiddenFile = false;
-        private string m_DllFileNmae = "CsFun01DL.dll";
+        private string m_DllFileName = "CsFun01DL.dll";
         private List<usrFldMacro> m_FolderMacros = new List<usrFldMacro>();
         private string m_MacroDefFileName = "FolderMacros.Xml";
         /// <summary>
@@ -161,7 +161,7 @@ namespace CsFun01DL
         /// </summary>
         public string DLLFileName
         {
-            get { return (m_DllFileNmae); }
+            get { return (m_DllFileName); }
         }
         /// <summary>
         /// フォルダマクロ
@@ -2735,7 +2735,7 @@ namespace CsFun01DL
         /// </summary>
         /// <param name="FolderPath"></param>
         /// <param name="Pattern"></param>
-        public usrRetMsg GetFilesFromFolder2nd(string FolderPath, string Pattarn)
+        public usrRetMsg GetFilesFromFolder2nd(string FolderPath, string Pattern)
         {
             usrRetMsg RetMsg = new usrRetMsg("GetFilesFromFolder2nd");
 
@@ -2747,9 +2747,9 @@ namespace CsFun01DL
                 // Only the top folder is searched. An empty pattern means "*.*", which also
                 // matches names without a dot.
                 string[] FilePathes = { };
-                if (Pattarn.Length > 0)
+                if (Pattern.Length > 0)
                 {
-                    FilePathes = Directory.GetFiles(RealPath, Pattarn, SearchOption.TopDirectoryOnly);
+                    FilePathes = Directory.GetFiles(RealPath, Pattern, SearchOption.TopDirectoryOnly);
                 }
                 else
                 {

@@ -112,7 +112,7 @@ namespace CramLinkCS {
                     continue;
                 }
                 structTool Tl = new structTool(FlgAct ? GetCell(Row, 0) : "");
-                // ActinOpen は拡張子を「.」なしで比べる
+                // ActionOpen は拡張子を「.」なしで比べる
                 Tl.Ext = GetCell(Row, Col).TrimStart('.');
                 Tl.ToolPathName = GetCell(Row, Col + 1);
                 Tl.ToolPara = GetCell(Row, Col + 2);

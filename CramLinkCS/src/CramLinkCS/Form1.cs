@@ -831,7 +831,7 @@ namespace CramLinkCS
       string strExt = Ext.ToLower();
       string strSub = m_CsFun01.GetRealPathName1st(m_Cfgs.FolderTool.ToolPathName);
 
-      // "\" is the folder marker from ActinOpen. -2 is returned only when the configured folder
+      // "\" is the folder marker from ActionOpen. -2 is returned only when the configured folder
       // tool really exists. Otherwise the marker falls through to the InTools search.
       if((strExt == @"\") && (System.IO.File.Exists(strSub) == true))
       {
@@ -1577,7 +1577,7 @@ namespace CramLinkCS
       return bRet;
     }
     //---------------------------------------------
-    private bool ActinOpen(string DocPathName)
+    private bool ActionOpen(string DocPathName)
     {
       bool bRet = false;
       string strExt = "";
@@ -2383,7 +2383,7 @@ namespace CramLinkCS
       if (ActName == "open")
       {
         //ファイル・フォルダオープン　2023/3/21
-        bRet = ActinOpen(ActDoc);
+        bRet = ActionOpen(ActDoc);
       }
       else if (ActName == "clipon")
       {
@@ -2441,10 +2441,10 @@ namespace CramLinkCS
         Application.DoEvents();
 
         //m_CmdAutoPointから始まるドキュメントリストの実行  2024/10/20
-        int iXSize = m_DocList.Count;
-        if (iXSize > m_CmdAutoPoint)
+        int iMax = m_DocList.Count;
+        if (iMax > m_CmdAutoPoint)
         {
-          while (m_CmdAutoPoint < iXSize)
+          while (m_CmdAutoPoint < iMax)
           {
             bool bRet = false;
             CFileDoc DocSub = new CFileDoc();//2024/10/16
@@ -2463,7 +2463,7 @@ namespace CramLinkCS
               {//次のドキュメントがあれば自起動 2024/10/18
                 // When the document ran but is not an end mark, task 1 is rescheduled. On the next
                 // tick this handler is entered again, at the position after the one just run.
-                if(m_CmdAutoPoint < iXSize)
+                if(m_CmdAutoPoint < iMax)
                 {
                   m_CmdAutoStart = true;//次のドキュメント起動 2024/10/18
                   SetTimerTask(1, 1);//自起動動作のSetTimerTask 2024/10/18
