@@ -363,7 +363,7 @@ namespace CsFun01DL
                         }
                         ByteSor = brSor.ReadBytes(ReadByteSize);
                         bwDis.Write(ByteSor);
-                        RemainByteSize -= (long)ReadByteSize;
+                        RemainByteSize -= ReadByteSize;
                         // This counter drives the progress task and its close check; it is never
                         // reset, so each dialog instance copies once.
                         m_NowSendFileSize += ReadByteSize;

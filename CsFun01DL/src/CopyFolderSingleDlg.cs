@@ -318,8 +318,8 @@ namespace CsFun01DL
             // Trailing backslashes are removed because every later join adds its own "\\". For
             // example, "D:\work\" becomes "D:\work", and a subfolder join then gives "D:\work\sub"
             // rather than "D:\work\\sub".
-            m_SorFolderPath = m_SorFolderPath.TrimEnd(new char[] { '\\' }); ;
-            m_DisFolderPath = m_DisFolderPath.TrimEnd(new char[] { '\\' }); ;
+            m_SorFolderPath = m_SorFolderPath.TrimEnd(new char[] { '\\' });
+            m_DisFolderPath = m_DisFolderPath.TrimEnd(new char[] { '\\' });
 
             // マクロ名をフルパス名に変更
             m_RealSorFolderPath = m_CsFun01.GetRealPathName1st(m_SorFolderPath);
@@ -621,7 +621,6 @@ namespace CsFun01DL
             string MakingFolderPath = m_RealDisFolderPath;
 
             string DocName;
-            DirectoryInfo dirInfo;
             int DocCount;
 
             int loop;
@@ -648,7 +647,7 @@ namespace CsFun01DL
                 {
                     if (!Directory.Exists(MakingFolderPath))
                     {
-                        dirInfo = Directory.CreateDirectory(MakingFolderPath);
+                        Directory.CreateDirectory(MakingFolderPath);
                     }
                 }
             }
@@ -678,7 +677,7 @@ namespace CsFun01DL
                     {
                         if (!Directory.Exists(MakingPath))
                         {
-                            dirInfo = Directory.CreateDirectory(MakingPath);
+                            Directory.CreateDirectory(MakingPath);
                         }
                     }
                 }
@@ -692,8 +691,6 @@ namespace CsFun01DL
         private usrRetMsg DoCopyFolderSingle()
         {
             usrRetMsg RetMsgLocal;
-
-            RetMsgLocal = default(usrRetMsg);
 
             laFileSend.Focus();
 
@@ -721,8 +718,6 @@ namespace CsFun01DL
             usrRetMsg RetMsgFSend;
 
             string DocName;
-
-            DirectoryInfo dirInfo;
 
             List<string> SorMyFolderList;
 
@@ -790,7 +785,7 @@ namespace CsFun01DL
                 {
                     if (!Directory.Exists(MkFolderPath))
                     {
-                        dirInfo = Directory.CreateDirectory(MkFolderPath);
+                        Directory.CreateDirectory(MkFolderPath);
                     }
                 }
             }
@@ -1053,7 +1048,6 @@ namespace CsFun01DL
             {
                 RealFolderPath = (string)RetMsgReal.RetObject;
 
-                OrgFileList = null;
                 if (Pattern.Length > 0)
                 {
                     OrgFileList = Directory.GetFiles(RealFolderPath, Pattern, SearchOption.TopDirectoryOnly);
@@ -1129,15 +1123,12 @@ namespace CsFun01DL
 
             string TestFolderPath;
             string[] SubFolder;
-            string SubName;
             int StrLen;
 
             usrRetMsg RetMsgReal;
             string RealFolderPath;
 
-            string SakiPath = StartFolderPath;
-            string KeepPath;
-            KeepPath = SakiPath.TrimEnd(new char[] { '\\' });
+            string KeepPath = StartFolderPath.TrimEnd(new char[] { '\\' });
 
             RetMsgReal = m_CsFun01.GetRealPathName2nd(KeepPath);
             RetMsgLocal = m_CsFun01.UpdateRetMsg(RetMsgLocal, RetMsgReal);
@@ -1161,8 +1152,8 @@ namespace CsFun01DL
                         Application.DoEvents();
 
                         // 元フォルダ名
-                        TestFolderPath = RealFolderPath + "\\" + (string)ListLocal[loop];
-                        if (loop == 0) TestFolderPath = (string)ListLocal[loop];
+                        TestFolderPath = RealFolderPath + "\\" + ListLocal[loop];
+                        if (loop == 0) TestFolderPath = ListLocal[loop];
 
                         // ドライブを指定された場合は"\\"が付かないので補って上げる
                         if (TestFolderPath.Length == 2 && TestFolderPath.Substring(1, 1) == ":")
@@ -1182,9 +1173,8 @@ namespace CsFun01DL
 
                         foreach (string org_subFolder in SubFolder)
                         {
-                            string subFolder = org_subFolder;
                             // 文字列から ﾙｰﾄﾌｫﾙﾀﾞをはずし
-                            subFolder = subFolder.Substring(StrLen + 1);
+                            string subFolder = org_subFolder.Substring(StrLen + 1);
 
                             // 特殊ﾌｫﾙﾀﾞを除いてリストに保管
                             if (subFolder != "." && subFolder != ".." &&

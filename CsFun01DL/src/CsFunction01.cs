@@ -727,10 +727,9 @@ namespace CsFun01DL
                 FS = new FileStream(UsrMacroPathName, FileMode.Create);
                 BW = new BinaryWriter(FS);
                 //
-                List<usrFldMacro> UsrMacroList = new List<usrFldMacro>();
                 // Only user macros are written. The built-in "::" entries are recreated by
                 // DllStartSetup and must not be stored.
-                UsrMacroList = GetUsrMacroFromAll(MacroListAll);
+                List<usrFldMacro> UsrMacroList = GetUsrMacroFromAll(MacroListAll);
                 /////////////////////////
                 BW.Write(UsrMacroList.Count);
                 for ( int line = 0; line < UsrMacroList.Count; line++)
@@ -782,8 +781,7 @@ namespace CsFun01DL
                 xmlwriter.WriteStartDocument(true); // スタートドキュメント(Xmlヘッダ)の書き込み.
                 xmlwriter.WriteStartElement("フォルダマクロ定義ファイル"); //Root開始。
                 //
-                List<usrFldMacro> UsrMacroList = new List<usrFldMacro>();
-                UsrMacroList = GetUsrMacroFromAll(MacroListAll);
+                List<usrFldMacro> UsrMacroList = GetUsrMacroFromAll(MacroListAll);
                 /////////////////////////
                 for ( int line = 0; line < UsrMacroList.Count; line++)
                 {
@@ -1622,8 +1620,7 @@ namespace CsFun01DL
                 }
                 else
                 {
-                    string NewDisFile = ""; //ファイル名に置き換えのはず.
-                    NewDisFile=GetNextName(DisDocPath);
+                    string NewDisFile = GetNextName(DisDocPath); //ファイル名に置き換えのはず.
                     usrRetMsg URetMsg = CopyFileSingle(SorFilePath, NewDisFile, m_UseDlgFileSize);
                     RetMsg = UpdateRetMsg(RetMsg, URetMsg);
                 }
@@ -2149,8 +2146,7 @@ namespace CsFun01DL
                 }
                 else
                 {
-                    string NewDisFile = ""; //ファイル名に置き換えのはず.
-                    NewDisFile = GetNextName(DisDocPath);
+                    string NewDisFile = GetNextName(DisDocPath); //ファイル名に置き換えのはず.
                     usrRetMsg URetMsg = CopyFileNondlgSub(SorFilePath, NewDisFile);
                     RetMsg = UpdateRetMsg(RetMsg, URetMsg);
                 }

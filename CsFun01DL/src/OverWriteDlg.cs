@@ -193,8 +193,8 @@ namespace CsFun01DL
                                            string FileShi,
                                            string Ext)
         {
-            int ZeroChar = 0x30 + 0;    // 48
-            int NineChar = 0x30 + 9;    // 57
+            int ZeroChar = '0';
+            int NineChar = '9';
             string tDisFileName = FileShi;
             string tPath;
             int i;
@@ -476,9 +476,7 @@ namespace CsFun01DL
 
         private void btDisFolderPath_Click(object sender, EventArgs e)
         {
-            string tDocPath = "";
-
-            tDocPath = m_CsFun01.GetRealPathName1st(txDisFolderPath.Text);
+            string tDocPath = m_CsFun01.GetRealPathName1st(txDisFolderPath.Text);
             if (Directory.Exists(tDocPath))
             {
                 RunProgTool(tDocPath, "", 0);

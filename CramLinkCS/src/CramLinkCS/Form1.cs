@@ -461,8 +461,7 @@ namespace CramLinkCS
       for (int i = 0; i < BTCNT; i++)
       {
         //リストのドキュメントの属性情報を得る
-        CFileDoc objDocSet = new CFileDoc();
-        objDocSet = m_DocList.Select(i);//ドキュメントリストから得る 2024/10/16
+        CFileDoc objDocSet = m_DocList.Select(i);//ドキュメントリストから得る 2024/10/16
 
         //得られた属性情報からボタンにセットする
         if (objDocSet.TitleName.Length == 0)
@@ -500,8 +499,7 @@ namespace CramLinkCS
         for (int i = BTCNT; i < iCount; i++)
         {
           //リストのドキュメントの属性情報を得る
-          CFileDoc objDocSet = new CFileDoc();
-          objDocSet = m_DocList.Select(i);//ドキュメントリストから得る 2024/10/16
+          CFileDoc objDocSet = m_DocList.Select(i);//ドキュメントリストから得る 2024/10/16
 
           //得られた属性情報からボタンにセットする
           string strTitle = objDocSet.TitleName;
@@ -865,8 +863,7 @@ namespace CramLinkCS
 
       if ((PosNum >= 0) && (PosNum < BTCNT))
       {
-        CFileDoc DocSet = new CFileDoc();
-        DocSet = m_DocList.Select(PosNum);
+        CFileDoc DocSet = m_DocList.Select(PosNum);
 
         //マクロ変換パスを得る
         string strSub = (string)m_CsFun01.GetRealPathName2nd(DocSet.DocPathName).RetObject;
@@ -915,8 +912,7 @@ namespace CramLinkCS
 
       if ((iCoupleCnt >= 0) && (iCoupleCnt < m_DocList.Count))
       {
-        CFileDoc DocSet = new CFileDoc();
-        DocSet = m_DocList.Select(iCoupleCnt);
+        CFileDoc DocSet = m_DocList.Select(iCoupleCnt);
 
         //マクロ変換パスを得る
         string strSub = (string)m_CsFun01.GetRealPathName2nd(DocSet.DocPathName).RetObject;
@@ -1512,8 +1508,7 @@ namespace CramLinkCS
 
       if ((IndexNum >= 0) && (IndexNum < m_DocList.Count))
       {
-        CFileDoc DocSub = new CFileDoc();//2024/10/16
-        DocSub = m_DocList.Select(IndexNum);//ドキュメントリストから得る 2024/10/16
+        CFileDoc DocSub = m_DocList.Select(IndexNum);//ドキュメントリストから得る 2024/10/16
         bRet = ProcAction(DocSub.ActionName, DocSub.DocPathName);
         // An entry marked FlgEnd schedules auto exit after a successful run, unless Shift was held
         // at the time of the click.
@@ -1824,7 +1819,6 @@ namespace CramLinkCS
         //CramEditDlg判別情報
         //Form1構造体環境情報
 
-        m_DocList = new CFileDocList();
         // The dialog's list replaces the form's list, so edits made inside the dialog become the
         // current list.
         m_DocList = cramDlg.DocList;//2024/10/15
@@ -1870,8 +1864,7 @@ namespace CramLinkCS
       int iMax = m_DocList.Count;
       for(int i = 0; i < iMax; i++)
       {
-        CFileDoc objSub = new CFileDoc();//2024/10/16
-        objSub = m_DocList.Select(i);//ドキュメントリストから得る 2024/10/16
+        CFileDoc objSub = m_DocList.Select(i);//ドキュメントリストから得る 2024/10/16
 
         if(objSub.TitleName.Length > 0)
         {
@@ -2447,8 +2440,7 @@ namespace CramLinkCS
           while (m_CmdAutoPoint < iMax)
           {
             bool bRet = false;
-            CFileDoc DocSub = new CFileDoc();//2024/10/16
-            DocSub = m_DocList.Select(m_CmdAutoPoint);//ドキュメントリストから得る 2024/10/16
+            CFileDoc DocSub = m_DocList.Select(m_CmdAutoPoint);//ドキュメントリストから得る 2024/10/16
             if (DocSub.FlgStart == true)
             {
               bRet = ProcAction(DocSub.ActionName, DocSub.DocPathName);
@@ -2493,8 +2485,7 @@ namespace CramLinkCS
     private structTool SetActionWeb(string WebAddress)
     {
       //インターネットを開く Act
-      structTool structToolSub;
-      structToolSub = new structTool("");
+      structTool structToolSub = new structTool("");
 
 
       //IE(インターネットブラウザ)パス指定
