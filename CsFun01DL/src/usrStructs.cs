@@ -12,7 +12,7 @@ namespace CsFun01DL
         public int SwMode;
         public bool FlgDisAllType;
         /// <summary>
-        /// Size in bytes (1048576 = 1MB). No use of it appears in this code.
+        /// Size in bytes (1048576 = 1MB).
         /// </summary>
         public long UseDlgFileSize;
 
@@ -57,8 +57,8 @@ namespace CsFun01DL
     public struct usrRetMsg
     {
         /// <summary>
-        /// 0 means success. This dialog also sets 9999 for a cancel, -11 for a file access error
-        /// and 13 for an unresolved rename.
+        /// 0 means success. The copy routines also set 9999 for a cancel, -11 for a file access
+        /// error and 13 for an unresolved rename.
         /// </summary>
         public int RetStatus;
         public string InfoMsg;

@@ -6,7 +6,7 @@ using CramLinkCS;
 using CsFun01DL;
 using Xunit;
 
-/// <summary>Running links and the folder jobs, with the host-tool stand-in as every tool.</summary>
+/// <summary>Running links and opening folders, with the host-tool stand-in as every tool.</summary>
 public class LinkTests
 {
     string m_Tmp = Ui.NewTemp();

@@ -357,7 +357,7 @@ namespace CramLinkCS
     private void ProcInitLoad()
     {
       /*
-       * b-4)ProcInitLand
+       * b-4)ProcInitLoad
        * 環境設定変数にフォームのパラメタを入れている（flgClipOnの変更はここにはない）
        * ドキュメントリストにフォームのパラメタを入れている/読込み
        */
