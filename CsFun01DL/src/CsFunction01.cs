@@ -1564,23 +1564,23 @@ namespace CsFun01DL
                 else
                 {
                     //中身はMODE=4です。メッセージの位置が異なるだけ.
-                    int LedCode = 0; //任意の求めません時はオーバーライド値MODE=1.
+                    int JudgCode = 0; //任意の求めません時はオーバーライド値MODE=1.
                     string NexDisFileName = "";
                     // m_OverCode 0 means no remembered choice, so the dialog is shown. Otherwise
                     // the earlier "from now on" choice is applied silently.
                     if (m_OverCode == 0)
                     {
                         usrRetMsg Q2Msg = QuestionOverWrite(SorFilePath, DisFolderPath, DisFileName);
-                        LedCode = Q2Msg.RetStatus;
+                        JudgCode = Q2Msg.RetStatus;
                         // Only a rename choice (3) carries a new name in RetObject. Other choices
                         // leave NexDisFileName empty.
-                        if (LedCode == 3) NexDisFileName = (string)Q2Msg.RetObject;
+                        if (JudgCode == 3) NexDisFileName = (string)Q2Msg.RetObject;
                     }
                     else
                     {
-                        LedCode = m_OverCode;
+                        JudgCode = m_OverCode;
                     }
-                    usrRetMsg URetMsg = JudgOverWrite(LedCode, ExistSw,
+                    usrRetMsg URetMsg = JudgOverWrite(JudgCode, ExistSw,
                         SorFilePath, DisDocPath, NexDisFileName);
                     RetMsg = UpdateRetMsg(RetMsg, URetMsg);
                 }
@@ -1594,19 +1594,19 @@ namespace CsFun01DL
                 }
                 else
                 {
-                    int LedCode = 0; //任意の求めません時はオーバーライド値MODE=1.
+                    int JudgCode = 0; //任意の求めません時はオーバーライド値MODE=1.
                     string NexDisFileName = "";
                     if (m_OverCode == 0)
                     {
                         usrRetMsg Q2Msg = QuestionOverWrite(SorFilePath, DisFolderPath, DisFileName);
-                        LedCode = Q2Msg.RetStatus;
-                        if (LedCode == 3) NexDisFileName = (string)Q2Msg.RetObject;
+                        JudgCode = Q2Msg.RetStatus;
+                        if (JudgCode == 3) NexDisFileName = (string)Q2Msg.RetObject;
                     }
                     else
                     {
-                        LedCode = m_OverCode;
+                        JudgCode = m_OverCode;
                     }
-                    usrRetMsg URetMsg = JudgOverWrite(LedCode, ExistSw,
+                    usrRetMsg URetMsg = JudgOverWrite(JudgCode, ExistSw,
                         SorFilePath, DisDocPath, NexDisFileName);
                     RetMsg = UpdateRetMsg(RetMsg, URetMsg);
                 }
@@ -2094,19 +2094,19 @@ namespace CsFun01DL
                 else
                 {
                     //中身はMODE=4です。メッセージの位置が異なるだけ.
-                    int LedCode = 0; //任意の求めません時はオーバーライド値MODE=1.
+                    int JudgCode = 0; //任意の求めません時はオーバーライド値MODE=1.
                     string NexDisFileName = "";
                     if (m_OverCode == 0)
                     {
                         usrRetMsg Q2Msg = QuestionOverWrite(SorFilePath, DisFolderPath, DisFileName);
-                        LedCode = Q2Msg.RetStatus;
-                        if (LedCode == 3) NexDisFileName = (string)Q2Msg.RetObject;
+                        JudgCode = Q2Msg.RetStatus;
+                        if (JudgCode == 3) NexDisFileName = (string)Q2Msg.RetObject;
                     }
                     else
                     {
-                        LedCode = m_OverCode;
+                        JudgCode = m_OverCode;
                     }
-                    usrRetMsg URetMsg = JudgOverWrite(LedCode, ExistSw,
+                    usrRetMsg URetMsg = JudgOverWrite(JudgCode, ExistSw,
                         SorFilePath, DisDocPath, NexDisFileName);
                     RetMsg = UpdateRetMsg(RetMsg, URetMsg);
                 }
@@ -2120,19 +2120,19 @@ namespace CsFun01DL
                 }
                 else
                 {
-                    int LedCode = 0; //任意の求めません時はオーバーライド値MODE=1.
+                    int JudgCode = 0; //任意の求めません時はオーバーライド値MODE=1.
                     string NexDisFileName = "";
                     if (m_OverCode == 0)
                     {
                         usrRetMsg Q2Msg = QuestionOverWrite(SorFilePath, DisFolderPath, DisFileName);
-                        LedCode = Q2Msg.RetStatus;
-                        if (LedCode == 3) NexDisFileName = (string)Q2Msg.RetObject;
+                        JudgCode = Q2Msg.RetStatus;
+                        if (JudgCode == 3) NexDisFileName = (string)Q2Msg.RetObject;
                     }
                     else
                     {
-                        LedCode = m_OverCode;
+                        JudgCode = m_OverCode;
                     }
-                    usrRetMsg URetMsg = JudgOverWrite(LedCode, ExistSw,
+                    usrRetMsg URetMsg = JudgOverWrite(JudgCode, ExistSw,
                         SorFilePath, DisDocPath, NexDisFileName);
                     RetMsg = UpdateRetMsg(RetMsg, URetMsg);
                 }
